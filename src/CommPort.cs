@@ -92,6 +92,8 @@ namespace QuataVan
 
         private Dictionary<SerialError, String> errDir;
 
+        private int pollCount;
+
         // construction ////////////////////////////////////////////////////////////////////////////////////////////////////////////////
 
 		public CommPort()
@@ -156,6 +158,18 @@ namespace QuataVan
             LastError = errDir[e.EventType];
         }
 
+        /// <summary>
+        /// Runs until the port closes or a later open starts a newer poll.
+        /// </summary>
+        private void PollPort(object id)
+        {
+            while (commPort.IsOpen && (int)id == pollCount)
+            {
+                DataReceived(commPort, null);
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
         // public methods  /////////////////////////////////////////////////////////////////
 
         public bool OpenPort()
@@ -173,6 +187,7 @@ namespace QuataVan
                 commPort.DataBits = int.Parse(commPortParameters.dataBits);
                 commPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), commPortParameters.stopBits);
                 commPort.Parity = (Parity)Enum.Parse(typeof(Parity), commPortParameters.parity);
+                commPort.Handshake = (Handshake)Enum.Parse(typeof(Handshake), commPortParameters.flowControl);
                 commPort.PortName = commPortParameters.portName;
 
                 // open the port
@@ -187,6 +202,15 @@ namespace QuataVan
 
                 // Bytes left over from an earlier session are discarded.
                 ResetBuffers();
+
+                // Mono's SerialPort never raises DataReceived, so under Mono a poll hands the
+                // waiting bytes to the same handler while this port stays open.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    System.Threading.Thread poll = new System.Threading.Thread(PollPort);
+                    poll.IsBackground = true;
+                    poll.Start(++pollCount);
+                }
             }
             catch (Exception ee)
             {

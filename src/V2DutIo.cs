@@ -430,7 +430,7 @@ namespace QuataVan
             do
             {
                 retVal = devIo.AsciiWriteThenReadToNewLine(request, out response);
-                retVal = retVal && (!response.StartsWith(NAK) && !response.StartsWith("\0"));
+                retVal = retVal && (!response.StartsWith(NAK) && !response.StartsWith("\0", StringComparison.Ordinal));
                 if (retVal) break;
 
             } while (--tryCount > 0);
