@@ -161,7 +161,9 @@ namespace QuataVan
         /// <param name="e"></param>
         private void OnClick_Exit(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Closing the main window ends the program and, unlike Mono's Application.Exit,
+            // raises FormClosed, where the preferences are saved.
+            this.Close();
         }
 
         /// <summary>
@@ -550,6 +552,7 @@ namespace QuataVan
             }
 
             // The dialog instance is reused and refilled from the chart on every opening.
+            chartPropertiesDlg.co2ChartEnabled       = this.mainChart.ChartAreas["co2"].Visible;
             chartPropertiesDlg.co2AutoScalingEnabled = this.co2Chart.autoScaleEnabled;
             chartPropertiesDlg.co2Minimum            = this.co2Chart.ymin;
             chartPropertiesDlg.co2Maxium             = this.co2Chart.ymax;

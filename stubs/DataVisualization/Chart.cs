@@ -74,7 +74,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
             Font font = Font;
             int textHeight = font.Height;
-            Rectangle plot = Rectangle.FromLTRB(band.Left + 8 * textHeight / 2 + textHeight, band.Top + textHeight,
+            Rectangle plot = Rectangle.FromLTRB(band.Left + 5 * textHeight, band.Top + 2 * textHeight,
                 band.Right - 3 * textHeight, band.Bottom - 3 * textHeight);
             if (plot.Width <= 0 || plot.Height <= 0) return;
 

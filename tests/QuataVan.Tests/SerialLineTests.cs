@@ -74,6 +74,14 @@ namespace QuataVan.Tests
             Assert.Equal(0, port.BytesAtPort());
         }
 
+        [Fact]
+        public void OpeningAppliesTheFlowControlSetting()
+        {
+            port.parameters.flowControl = "RequestToSend";
+            Assert.True(port.OpenPort());
+            Assert.Equal(System.IO.Ports.Handshake.RequestToSend, Ui.Field<System.IO.Ports.SerialPort>(port, "commPort").Handshake);
+        }
+
         public void Dispose()
         {
             sensor.Dispose();
