@@ -145,7 +145,20 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public PrintingManager(Chart chart)
         {
             PrintDocument = new PrintDocument();
-            PrintDocument.PrintPage += (sender, e) => chart.Draw(e.Graphics, e.MarginBounds);
+            PrintDocument.PrintPage += (sender, e) =>
+            {
+                // Drawn through a bitmap, since Mono's printer graphics place text on another
+                // scale than lines.
+                using (Bitmap page = new Bitmap(e.MarginBounds.Width, e.MarginBounds.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        chart.Draw(g, new Rectangle(Point.Empty, page.Size));
+                    }
+                    e.Graphics.DrawImage(page, e.MarginBounds);
+                }
+            };
         }
 
         public PrintDocument PrintDocument { get; set; }
