@@ -37,8 +37,7 @@ namespace QuataVan.Tests
             OpenAndSearch();
             Assert.IsType<V1DutIo>(device);
             Sensor sensor = new Sensor();
-            Assert.Equal(new[] { sensor.serialNumber, sensor.subVol, sensor.compileDate, "400", "1000" },
-                new[] { "serialNumberTextBox", "subVolTextBox", "compileDateTextBox", "sngPtPpmTextBox", "spanGasTextBox" }.Select(Text));
+            Assert.Equal(new[] { sensor.serialNumber, sensor.subVol, sensor.compileDate, "400", "1000" }, SettingsTab);
             Ui.Run(() =>
             {
                 Assert.True(Ui.Field<GroupBox>(form, "singlePointCalGroupBox").Enabled);
@@ -93,8 +92,7 @@ namespace QuataVan.Tests
 
             Assert.IsType<V2DutIo>(device);
             Sensor sensor = new Sensor();
-            Assert.Equal(new[] { sensor.serialNumber, sensor.subVol, sensor.compileDate, "400", "1000" },
-                new[] { "serialNumberTextBox", "subVolTextBox", "compileDateTextBox", "sngPtPpmTextBox", "spanGasTextBox" }.Select(Text));
+            Assert.Equal(new[] { sensor.serialNumber, sensor.subVol, sensor.compileDate, "400", "1000" }, SettingsTab);
             Assert.True(Ui.Run(() => Ui.Field<GroupBox>(form, "spanCalGroupBox").Enabled));
 
             // Readings need RUN: the device leaves STOP for them.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace QuataVan.Tests
@@ -27,6 +28,14 @@ namespace QuataVan.Tests
             return Ui.Run(() => Ui.Field<Control>(form, control).Text);
         }
 
+        /// <summary>
+        /// The settings tab's serial number, sub-volume, compile date and both calibration targets.
+        /// </summary>
+        protected string[] SettingsTab
+        {
+            get { return new[] { "serialNumberTextBox", "subVolTextBox", "compileDateTextBox", "sngPtPpmTextBox", "spanGasTextBox" }.Select(Text).ToArray(); }
+        }
+
         protected string Status
         {
             get { return Ui.Run(() => Ui.Field<ToolStripStatusLabel>(form, "programStatus").Text); }
@@ -44,7 +53,7 @@ namespace QuataVan.Tests
         {
             Ui.Run(() =>
             {
-                object control = form.GetType().GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                object control = Ui.Field<object>(form, item);
                 if (control is ToolStripItem) ((ToolStripItem)control).PerformClick();
                 else ((Button)control).PerformClick();
             });

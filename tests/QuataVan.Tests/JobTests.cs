@@ -20,23 +20,13 @@ namespace QuataVan.Tests
         }
 
         /// <summary>
-        /// Types into a box and moves the focus on, as a user leaving the box does.
-        /// </summary>
-        protected static void Type(TextBox box, string text, Control next)
-        {
-            box.Focus();
-            box.Text = text;
-            next.Focus();
-        }
-
-        /// <summary>
         /// Types a target ppm and starts the calibration; returns once the calibration dialog,
         /// which must have shown, has closed by itself.
         /// </summary>
         protected void Calibrate(string box, string startButton, string ppm)
         {
             Ui.Run(() => Ui.Field<TabControl>(form, "mainTabControl").SelectTab("settingsTabPage"));
-            Ui.Run(() => Type(Ui.Field<TextBox>(form, box), ppm, Ui.Field<Button>(form, startButton)));
+            Ui.Run(() => Ui.Type(Ui.Field<TextBox>(form, box), ppm, Ui.Field<Button>(form, startButton)));
             Ui.Answered dialog = Ui.Answer("Calibration", d => { });
             Click(startButton);
             dialog.Check();
@@ -110,8 +100,8 @@ namespace QuataVan.Tests
                 TextBox max = boxes.First(b => b.Name == "co2MaxTextBox");
                 Button ok = Ui.All<Button>(d).First(b => b.Text == "OK");
                 Assert.True(min.Enabled);
-                Type(min, "100", max);
-                Type(max, "1500", ok);
+                Ui.Type(min, "100", max);
+                Ui.Type(max, "1500", ok);
                 ok.PerformClick();
             });
             Ui.Run(() => Ui.Field<ContextMenuStrip>(form, "chartContextMenu").Items[0].PerformClick());

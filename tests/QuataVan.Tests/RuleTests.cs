@@ -68,7 +68,7 @@ namespace QuataVan.Tests
             foreach (string[] entry in new[] { new[] { "sngPtPpmTextBox", "abc", "400" }, new[] { "spanGasTextBox", "2001", "1000" } })
             {
                 Ui.Answered message = Ui.AnswerMessageBox("Error", "OK");
-                Ui.Run(() => Type(Ui.Field<TextBox>(form, entry[0]), entry[1], Ui.Field<Button>(form, "reScanButton")));
+                Ui.Run(() => Ui.Type(Ui.Field<TextBox>(form, entry[0]), entry[1], Ui.Field<Button>(form, "reScanButton")));
                 message.Check();
                 Assert.Contains("ppm must be in the range 0 to 2000", message.Message);
                 Assert.Equal(entry[2], Text(entry[0]));
@@ -78,13 +78,14 @@ namespace QuataVan.Tests
         [Fact]
         public void TheSampleRateBoxMapsItsTextToSecondsAndAnythingElseToFive()
         {
+            System.Reflection.PropertyInfo rate = form.GetType().GetProperty("samplingDataRate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             Ui.Run(() =>
             {
                 ComboBox box = Ui.Field<ComboBox>(form, "sampleRateComboBox");
                 box.SelectedItem = "60";
-                Assert.Equal(60, form.GetType().GetProperty("samplingDataRate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+                Assert.Equal(60, rate.GetValue(form));
                 box.SelectedIndex = -1;
-                Assert.Equal(5, form.GetType().GetProperty("samplingDataRate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+                Assert.Equal(5, rate.GetValue(form));
             });
         }
     }
@@ -103,14 +104,14 @@ namespace QuataVan.Tests
                 TextBox min = Ui.All<TextBox>(d).First(b => b.Name == "co2MinTextBox");
                 TextBox max = Ui.All<TextBox>(d).First(b => b.Name == "co2MaxTextBox");
                 Button ok = Ui.All<Button>(d).First(b => b.Text == "OK");
-                TypeInto(min, "2000", max);
+                Ui.Type(min, "2000", max);
                 Assert.Equal("0", min.Text);
-                TypeInto(max, "2500", ok);
+                Ui.Type(max, "2500", ok);
                 Assert.Equal("2000", max.Text);
-                TypeInto(max, "-1", ok);
+                Ui.Type(max, "-1", ok);
                 Assert.Equal("2000", max.Text);
-                TypeInto(min, "300.5", max);
-                TypeInto(max, "300", ok);
+                Ui.Type(min, "300.5", max);
+                Ui.Type(max, "300", ok);
                 Assert.Equal(new[] { 300.5, 2000 }, new[] { dialog.co2Minimum, dialog.co2Maxium });
 
                 Ui.All<Button>(d).First(b => b.Text == "Reset").PerformClick();
@@ -124,13 +125,6 @@ namespace QuataVan.Tests
             Assert.Equal(DialogResult.OK, Ui.Run(() => dialog.ShowDialog()));
             answered.Check();
             Assert.True(dialog.co2AutoScalingEnabled);
-        }
-
-        private static void TypeInto(TextBox box, string text, Control next)
-        {
-            box.Focus();
-            box.Text = text;
-            next.Focus();
         }
     }
 

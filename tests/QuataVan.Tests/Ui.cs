@@ -34,14 +34,26 @@ namespace QuataVan.Tests
             host = made;
         }
 
+        /// <summary>
+        /// Runs work on the UI thread; a UI thread that no longer answers fails the test.
+        /// </summary>
         public static T Run<T>(Func<T> work)
         {
-            return (T)host.Invoke(work);
+            if (!host.InvokeRequired)
+            {
+                return work();
+            }
+            IAsyncResult result = host.BeginInvoke(work);
+            if (!result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(60)))
+            {
+                throw new TimeoutException("the UI thread did not answer");
+            }
+            return (T)host.EndInvoke(result);
         }
 
         public static void Run(Action work)
         {
-            host.Invoke(work);
+            Run(() => { work(); return true; });
         }
 
         /// <summary>
@@ -159,6 +171,16 @@ namespace QuataVan.Tests
                 Thread.Sleep(100);
             }
             return Run(condition);
+        }
+
+        /// <summary>
+        /// Types into a box and moves the focus on, as a user leaving the box does.
+        /// </summary>
+        public static void Type(TextBox box, string text, Control next)
+        {
+            box.Focus();
+            box.Text = text;
+            next.Focus();
         }
 
         public static T Field<T>(object owner, string name)
