@@ -163,6 +163,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public PrintDocument PrintDocument { get; set; }
 
+        private PrintPreviewDialog preview;
+
         public void PageSetup()
         {
             using (PageSetupDialog dialog = new PageSetupDialog { Document = PrintDocument })
@@ -173,10 +175,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public void PrintPreview()
         {
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = PrintDocument })
-            {
-                dialog.ShowDialog();
-            }
+            // One dialog, its preview made afresh each time: Mono shows a blank page in a second
+            // preview dialog of the same document.
+            if (preview == null) preview = new PrintPreviewDialog();
+            preview.Document = PrintDocument;
+            preview.PrintPreviewControl.InvalidatePreview();
+            preview.ShowDialog();
         }
 
         public void Print(bool showPrintDialog)
