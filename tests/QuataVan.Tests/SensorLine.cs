@@ -28,7 +28,8 @@ namespace QuataVan.Tests
             {
                 string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SensorStandIn.exe");
                 sensor = Start("mono", string.Format("{0} {1} {2}", exe, protocol, SensorEnd));
-                Thread.Sleep(1000);
+                // The stand-in says which line it serves once it has opened it.
+                for (int i = 0; i < 100 && Log.Count == 0; i++) Thread.Sleep(100);
             }
         }
 
