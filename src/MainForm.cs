@@ -619,6 +619,7 @@ namespace QuataVan
                     case MainForm.TabPage.Chart:
                         if (mainTabControl.TabPages.Contains(chartTabPage))
                         {
+                            mainTabControl.SelectedTab = settingsTabPage;
                             mainTabControl.TabPages.Remove(chartTabPage);
                         }
                         break;

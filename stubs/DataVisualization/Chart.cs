@@ -192,6 +192,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     if (dialog.ShowDialog() != DialogResult.OK) return;
                 }
             }
+            // A printer's own controller each time: after Mono's preview dialog has shown the
+            // document, its controller stays the preview's, and Print would make no job.
+            PrintDocument.PrintController = new StandardPrintController();
             PrintDocument.Print();
         }
     }

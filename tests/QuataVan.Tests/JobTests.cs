@@ -91,6 +91,19 @@ namespace QuataVan.Tests
         }
 
         [Fact]
+        public void ClosingThePortWhileChartingFromTheChartsTabKeepsTheSettingsTab()
+        {
+            Ui.Run(() => Ui.Field<TabControl>(form, "mainTabControl").SelectTab("chartTabPage"));
+            Click("startChartingButton");
+            Ui.Run(() => Assert.True(Ui.Field<Button>(form, "startChartingButton").Focus()));
+
+            Click("toolsSerialPortCloseMenuItem");
+            Assert.False(form.comm.isPortOpen);
+            Assert.Equal(new[] { "settingsTabPage" }, Ui.Run(() => Ui.Field<TabControl>(form, "mainTabControl").TabPages.Cast<TabPage>().Select(p => p.Name).ToArray()));
+            Assert.Equal("Disconnected", PortStatus);
+        }
+
+        [Fact]
         public void ChartScalingAppliesTheNewLimitsToTheYAxis()
         {
             Ui.Answered answered = Ui.Answer("Chart Scaling", d =>
