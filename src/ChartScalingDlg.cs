@@ -1,6 +1,7 @@
 namespace QuataVan
 {
     using System;
+    using System.Globalization;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
 
@@ -26,7 +27,8 @@ namespace QuataVan
         {
             InitializeComponent();
             // Accepts unsigned decimals with at least one digit after any point: "12", "0.5" and
-            // ".5" match, while "", "-1", "1." and "1e3" do not.
+            // ".5" match, while "", "-1", "1." and "1e3" do not. The point is the decimal separator
+            // in every culture, so values are read and shown in the invariant culture.
             realNumberRegEx = new Regex(@"^([0-9]*\.)?[0-9]+$");
             uInt16RegEx = new Regex(@"^\d+$");
         }
@@ -118,8 +120,8 @@ namespace QuataVan
             co2ScalingCheckBox.CheckState = CheckState.Unchecked;
             OnClick_co2ScalingCheckBox(sender, e);
             // Changing the properties does not update the text boxes, so they are rewritten here.
-            co2MinTextBox.Text = Convert.ToString(co2Minimum);
-            co2MaxTextBox.Text = Convert.ToString(co2Maxium);
+            co2MinTextBox.Text = Convert.ToString(co2Minimum, CultureInfo.InvariantCulture);
+            co2MaxTextBox.Text = Convert.ToString(co2Maxium, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -143,7 +145,7 @@ namespace QuataVan
 
             if (realNumberRegEx.IsMatch(text))
             {
-                double val = Convert.ToDouble(text);
+                double val = Convert.ToDouble(text, CultureInfo.InvariantCulture);
 
                 // The minimum must lie within the absolute limits and stay strictly below the
                 // current maximum. With limits 0 to 5000 and a maximum of 2000, "2000" is rejected
@@ -166,7 +168,7 @@ namespace QuataVan
             // validation keeps focus in the box.
             if (e.Cancel)
             {
-                co2MinTextBox.Text = Convert.ToString(co2Minimum);
+                co2MinTextBox.Text = Convert.ToString(co2Minimum, CultureInfo.InvariantCulture);
                 co2MinTextBox.SelectAll();
             }
         }
@@ -182,7 +184,7 @@ namespace QuataVan
 
             if (realNumberRegEx.IsMatch(text))
             {
-                double val = Convert.ToDouble(text);
+                double val = Convert.ToDouble(text, CultureInfo.InvariantCulture);
 
                 // The maximum must stay strictly above the current minimum, so the two can never
                 // be equal.
@@ -202,7 +204,7 @@ namespace QuataVan
 
             if (e.Cancel)
             {
-                co2MaxTextBox.Text = Convert.ToString(co2Maxium);
+                co2MaxTextBox.Text = Convert.ToString(co2Maxium, CultureInfo.InvariantCulture);
                 co2MaxTextBox.SelectAll();
             }
         }
@@ -220,8 +222,8 @@ namespace QuataVan
             co2ChartGroupBox.Enabled = co2ChartEnabled;
             co2ScalingCheckBox.Checked = co2AutoScalingEnabled;
             this.UpdateCo2TextBoxs(!co2AutoScalingEnabled);
-            co2MinTextBox.Text = Convert.ToString(co2Minimum);
-            co2MaxTextBox.Text = Convert.ToString(co2Maxium);
+            co2MinTextBox.Text = Convert.ToString(co2Minimum, CultureInfo.InvariantCulture);
+            co2MaxTextBox.Text = Convert.ToString(co2Maxium, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

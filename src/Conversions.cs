@@ -45,9 +45,8 @@ namespace QuataVan
             }
             else  // little
             {
-                // The little-endian loop reads from index offset+length down to offset+1, not from
-                // offset+length-1 down to offset.
-                for (int i = length + offset; i > offset; i--)
+                // The little-endian loop reads from index offset+length-1 down to offset.
+                for (int i = length + offset - 1; i >= offset; i--)
                 {
                     tempUINT = (tempUINT * 256) + request[i];
                 }
@@ -110,6 +109,7 @@ namespace QuataVan
                 catch (Exception)
                 {
                     destination = -1;
+                    retVal = false;
                 }
             }
             else
@@ -152,7 +152,7 @@ namespace QuataVan
             bool retVal = false;
             byte[] temp;
 
-            if (retVal = AxToBin(source, out temp))
+            if ((retVal = AxToBin(source, out temp)) && temp.Length >= 2)
             {
                 if (endianness == Endian.Big)
                     destination = (ushort)((temp[0] << 8) + temp[1]);               
@@ -161,7 +161,9 @@ namespace QuataVan
             }
             else
             {
+                // Fewer than two decoded bytes fail too.
                 destination = 0;
+                retVal = false;
             }
             return retVal;
         }

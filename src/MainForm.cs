@@ -253,7 +253,11 @@ namespace QuataVan
             if (!dataCaptureRunning && readyToLog)
             {
                this.StartDataCapture();
-                UpdateStatusBar("Logging started");
+                // A cancelled file dialog or a declined overwrite leaves logging off.
+                if (dataCaptureRunning)
+                {
+                    UpdateStatusBar("Logging started");
+                }
             }
             else
             {
@@ -601,10 +605,11 @@ namespace QuataVan
                         break;
 
                     case MainForm.TabPage.Terminal:
-                        if (!(terminalTabPageShowing = mainTabControl.TabPages.Contains(terminalTabPage)))
+                        if (!mainTabControl.TabPages.Contains(terminalTabPage))
                         {
                             mainTabControl.TabPages.Add(terminalTabPage);
                         }
+                        terminalTabPageShowing = true;
                         break;
 
 
@@ -632,10 +637,11 @@ namespace QuataVan
                         break;
 
                     case MainForm.TabPage.Terminal:
-                        if (terminalTabPageShowing = mainTabControl.TabPages.Contains(terminalTabPage))
+                        if (mainTabControl.TabPages.Contains(terminalTabPage))
                         {
                             mainTabControl.TabPages.Remove(terminalTabPage);
                         }
+                        terminalTabPageShowing = false;
 
                         break;
 
@@ -736,9 +742,7 @@ namespace QuataVan
                 }
             }
 
-            // Logging icons change only on an explicit Logging request. All leaves them as they
-            // are.
-            if ((GuiWidgets.Logging == widgets))
+            if ((GuiWidgets.Logging == widgets) || (GuiWidgets.All == widgets))
             {
                 if (dataCaptureRunning)
                 {
@@ -879,7 +883,9 @@ namespace QuataVan
         /// </summary>
         private void CloseCalibrationDialog()
         {
-            if (calDlg.InvokeRequired)
+            // Asked of the main form, whose handle always exists: the dialog has none until it
+            // shows, and then answers false even on the worker thread.
+            if (this.InvokeRequired)
             {
                 // Reached from the worker thread. BeginInvoke on the form queues this same method
                 // onto the UI thread, where calDlg.Close is allowed.

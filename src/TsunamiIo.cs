@@ -11,11 +11,12 @@ namespace QuataVan
 
 		/// <summary>
 		/// After writing, the port is polled every 100 ms until at least 2 bytes are waiting or
-		/// maxTimeOut elapses. With the default 1000 that is 10 polls.
+		/// maxTimeOut elapses. With the default 1000 that is 10 polls. With no reply the write is
+		/// repeated, up to maxAttempts times in all.
 		/// </summary>
 		public bool BinaryWrite(byte[] send, int count)
 		{
-			bool	returnValue = true;
+			bool	returnValue = false;
 			int		retries = 0;
 
 			do
@@ -32,6 +33,7 @@ namespace QuataVan
 
 					if (bytesAtPortCount >= 2)
 					{
+						returnValue = true;
 						break;
 					}
 
@@ -39,10 +41,9 @@ namespace QuataVan
 				} while (tenthsSecond < maxTimeOut);
 			} while ((returnValue == false) && (retries < maxAttempts));
 
-			// if max retry reached, build error string and fail method
-			if (retries >= maxAttempts)
+			// if max retry reached without a response, build error string and fail method
+			if (!returnValue)
 			{
-				returnValue = false;
 				string	s = string.Format("Error reading from {0} - cannot communicate with device.",
 					comm.parameters.portName);
 
@@ -89,7 +90,7 @@ namespace QuataVan
 				// read in the data
 				comm.ReadBuffer(ref inputBuffer, count);
 
-				if ((inputBuffer[0] == 0xFF) || (inputBuffer[1] == 0xFA))
+				if ((inputBuffer[0] == 0xFF) && (inputBuffer[1] == 0xFA))
 				{
 					// The third byte holds the payload length, and a full frame is that length
 					// plus 3 header bytes. For example, a length of 4 means 7 bytes are copied

@@ -160,6 +160,33 @@ namespace QuataVan.Tests
         }
     }
 
+    public class CalibrationDialogTests : FormTest
+    {
+        public CalibrationDialogTests() : base(null) { }
+
+        [Fact]
+        public void ACalibrationThatEndsBeforeItsDialogShowsStillClosesIt()
+        {
+            Assert.True(Ui.Run(() =>
+            {
+                form.calDlg = new CalibrationDlg();
+                // The calibration's completion callback runs on its worker thread before the
+                // dialog has shown.
+                System.Threading.Thread worker = new System.Threading.Thread(() => Ui.Call(form, "FinishedCalibrationCallback", (object)null));
+                worker.Start();
+                worker.Join();
+
+                bool closedByItself = true;
+                Timer guard = new Timer { Interval = 3000 };
+                guard.Tick += (s, e) => { guard.Stop(); closedByItself = false; form.calDlg.Close(); };
+                guard.Start();
+                form.calDlg.ShowDialog(form);
+                guard.Stop();
+                return closedByItself;
+            }));
+        }
+    }
+
     public class V2JobTests : FoundSensorTest, IClassFixture<V2Line>
     {
         public V2JobTests(V2Line line) : base(line) { }

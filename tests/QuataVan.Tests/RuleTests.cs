@@ -126,6 +126,56 @@ namespace QuataVan.Tests
             answered.Check();
             Assert.True(dialog.co2AutoScalingEnabled);
         }
+
+        [Fact]
+        public void ACommaDecimalCultureStillReadsAndShowsAPoint()
+        {
+            // Set here, the culture flows to the work that Ui.Run hands the UI thread.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                ChartScalingDlg dialog = Ui.Run(() => new ChartScalingDlg
+                {
+                    co2ChartEnabled = true, co2Minimum = 100.5, co2Maxium = 2000, absCo2Minimum = 0, absCo2Maxium = 5000,
+                });
+                Ui.Answered answered = Ui.Answer("Chart Scaling", d =>
+                {
+                    TextBox max = Ui.All<TextBox>(d).First(b => b.Name == "co2MaxTextBox");
+                    Button ok = Ui.All<Button>(d).First(b => b.Text == "OK");
+                    Assert.Equal("100.5", Ui.All<TextBox>(d).First(b => b.Name == "co2MinTextBox").Text);
+                    Ui.Type(max, "1500.5", ok);
+                    ok.PerformClick();
+                });
+                Ui.Run(() => dialog.ShowDialog());
+                answered.Check();
+                Assert.Equal(new[] { 100.5, 1500.5 }, new[] { dialog.co2Minimum, dialog.co2Maxium });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+
+    public class ConversionsTests
+    {
+        [Fact]
+        public void ALittleEndianFieldEndingTheArrayIsReadFromItsOwnBytes()
+        {
+            Assert.Equal(0x0190, Conversions.ByteArrayToUInt(new byte[] { 0xAA, 0x90, 0x01 }, 1, 2, Conversions.Endian.Little));
+        }
+
+        [Fact]
+        public void HexTooShortForTheValueFails()
+        {
+            double co2;
+            ushort ppm;
+            Assert.False(Conversions.AxToFloat("$01$02", out co2, Conversions.Endian.Little));
+            Assert.False(Conversions.AxToUInt16("$zz", out ppm, Conversions.Endian.Big));
+            Assert.True(Conversions.AxToUInt16("$01$90", out ppm, Conversions.Endian.Big));
+            Assert.Equal(400, ppm);
+        }
     }
 
     public class ChartTests

@@ -75,6 +75,15 @@ namespace QuataVan.Tests
         }
 
         [Fact]
+        public void AWriteThatGetsNoReplyIsRepeatedThenFails()
+        {
+            CommIo io = new CommIo(port);
+            io.maxTimeOut = 200;
+            Assert.False(io.BinaryWrite(new byte[] { 0xFF, 0xFE, 0x02, 0x02, 0x01 }, 5));
+            Assert.Contains("cannot communicate with device", io.lastError);
+        }
+
+        [Fact]
         public void OpeningAppliesTheFlowControlSetting()
         {
             port.parameters.flowControl = "RequestToSend";

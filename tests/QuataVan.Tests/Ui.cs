@@ -99,6 +99,8 @@ namespace QuataVan.Tests
                         catch (Exception ex)
                         {
                             answered.Error = ex;
+                            // A box that fails its validation would keep the dialog open.
+                            foreach (Control c in All<Control>(dialog)) c.CausesValidation = false;
                             dialog.Close();
                         }
                     }
