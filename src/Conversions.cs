@@ -258,27 +258,27 @@ namespace QuataVan
                 badDataDetected = false;
                 if (source[i] == 0x24) // hexadecimal converstion
                 {
-                    int temp;
+                    int high;
 
                     // grab the hi order nibble
-                    if ((temp = HexToBin(source[i + 1])) == -1)
+                    if ((high = HexToBin(source[i + 1])) == -1)
                     {
                         badDataDetected = true;
                         break;
                     }
-                    temp = (temp % 16) * 16;
+                    high = (high % 16) * 16;
 
                     // grab the lo order nibble
-                    int work;
-                    if ((work = HexToBin(source[i + 2])) == -1)
+                    int low;
+                    if ((low = HexToBin(source[i + 2])) == -1)
                     {
                         badDataDetected = true;
                         break;
                     }
-                    work = work % 16;
+                    low = low % 16;
 
                     // combine the two and truncate to one byte
-                    Byte newByte = (Byte)((temp | work) % 256);
+                    Byte newByte = (Byte)((high | low) % 256);
                     result.Add(newByte);
                     i += 3; // skip the value just translate and the hex indicator
                 }

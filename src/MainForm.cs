@@ -1390,8 +1390,8 @@ namespace QuataVan
                 // all-numeric form gives CAPTURE_ plus the fields padded to 2, 2 and 4 digits, in
                 // the culture's own order. With any other separator there is one field, the
                 // indexing throws, and the catch falls back to CAPTURE.TXT.
-                string longDateString = DateTime.Now.ToString("d");
-                string[] dateFields = longDateString.Split(splitChars);
+                string shortDateString = DateTime.Now.ToString("d");
+                string[] dateFields = shortDateString.Split(splitChars);
 
                 temp.AppendFormat("CAPTURE_{0:D2}{1:D2}{2:D4}.CSV",
                     Convert.ToUInt16(dateFields[0]),

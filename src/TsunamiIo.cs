@@ -23,7 +23,7 @@ namespace QuataVan
 			{
 				comm.WriteData(send, count);
 				retries++;
-				int tenthsSecond = 0;
+				int totalTime = 0;
 				int bytesAtPortCount = 0;
 
 				do
@@ -37,8 +37,8 @@ namespace QuataVan
 						break;
 					}
 
-					tenthsSecond += 100;
-				} while (tenthsSecond < maxTimeOut);
+					totalTime += 100;
+				} while (totalTime < maxTimeOut);
 			} while ((returnValue == false) && (retries < maxAttempts));
 
 			// if max retry reached without a response, build error string and fail method
@@ -66,7 +66,7 @@ namespace QuataVan
 		public bool BinaryRead(ref byte[] response, out int count)
 		{
 			bool	returnValue = false;
-			int		tenthsSecond = 0;
+			int		totalTime = 0;
 
 			count = 0;
 
@@ -80,12 +80,12 @@ namespace QuataVan
 					break;
 				}
 
-				tenthsSecond += 50;
-			} while (tenthsSecond < maxTimeOut);
+				totalTime += 50;
+			} while (totalTime < maxTimeOut);
 			
 			// The counter only reaches maxTimeOut when the loop ran out without the break, so
 			// being below it means data arrived.
-			if (tenthsSecond < maxTimeOut)
+			if (totalTime < maxTimeOut)
 			{
 				// read in the data
 				comm.ReadBuffer(ref inputBuffer, count);
