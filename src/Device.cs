@@ -197,9 +197,7 @@ namespace QuataVan
 
 			do
 			{
-				int	tmpState = state;
-
-				switch(tmpState)
+				switch(state)
 				{
 					case 10:
 					{

@@ -153,7 +153,7 @@ namespace QuataVan
             // 
             // fileSearchMenuItem
             // 
-            this.fileSearchMenuItem.Image = ((System.Drawing.Image)(Properties.Resources.ZoomHS));
+            this.fileSearchMenuItem.Image = Properties.Resources.ZoomHS;
             this.fileSearchMenuItem.Name = "fileSearchMenuItem";
             this.fileSearchMenuItem.Size = new System.Drawing.Size(158, 22);
             this.fileSearchMenuItem.Text = "&Search for device";
@@ -161,7 +161,7 @@ namespace QuataVan
             // 
             // fileChartMenuItem
             // 
-            this.fileChartMenuItem.Image = ((System.Drawing.Image)(Properties.Resources.graphhs_OnLine));
+            this.fileChartMenuItem.Image = Properties.Resources.graphhs_OnLine;
             this.fileChartMenuItem.Name = "fileChartMenuItem";
             this.fileChartMenuItem.Size = new System.Drawing.Size(158, 22);
             this.fileChartMenuItem.Text = "&Chart data";
@@ -293,7 +293,7 @@ namespace QuataVan
             // toolBarSearchButton
             // 
             this.toolBarSearchButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolBarSearchButton.Image = ((System.Drawing.Image)(Properties.Resources.ZoomHS));
+            this.toolBarSearchButton.Image = Properties.Resources.ZoomHS;
             this.toolBarSearchButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolBarSearchButton.Name = "toolBarSearchButton";
             this.toolBarSearchButton.Size = new System.Drawing.Size(23, 22);
@@ -304,7 +304,7 @@ namespace QuataVan
             // toolBarLogButton
             // 
             this.toolBarLogButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolBarLogButton.Image = ((System.Drawing.Image)(Properties.Resources.saveHS));
+            this.toolBarLogButton.Image = Properties.Resources.saveHS;
             this.toolBarLogButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolBarLogButton.Name = "toolBarLogButton";
             this.toolBarLogButton.Size = new System.Drawing.Size(23, 22);
@@ -315,7 +315,7 @@ namespace QuataVan
             // toolBarChartButton
             // 
             this.toolBarChartButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolBarChartButton.Image = ((System.Drawing.Image)(Properties.Resources.graphhs_OnLine));
+            this.toolBarChartButton.Image = Properties.Resources.graphhs_OnLine;
             this.toolBarChartButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolBarChartButton.Name = "toolBarChartButton";
             this.toolBarChartButton.Size = new System.Drawing.Size(23, 22);

@@ -409,7 +409,7 @@ namespace QuataVan
             // worker thread. That is why it only calls methods that marshal to the UI thread.
             CalibrationStartDelegate del = new CalibrationStartDelegate(device.SinglePointCalibration);
             AsyncCallback check = new AsyncCallback(FinishedCalibrationCallback);
-            IAsyncResult result = del.BeginInvoke(check, null);
+            del.BeginInvoke(check, null);
 
             // Blocks this handler until CloseCalibrationDialog closes the dialog from the
             // completion callback.
@@ -503,7 +503,7 @@ namespace QuataVan
             // callback.
             CalibrationStartDelegate del = new CalibrationStartDelegate(device.SpanGasCalibration);
             AsyncCallback check = new AsyncCallback(FinishedCalibrationCallback);
-            IAsyncResult result = del.BeginInvoke(check, null);
+            del.BeginInvoke(check, null);
 
             calDlg.ShowDialog(this);
         }
@@ -840,7 +840,7 @@ namespace QuataVan
             // since the last read. With a 15 s rate and tickCount 3 this is 3 * 100 / 15 = 20.
             // Right after a reset to 0 it is 0. UpdateProgressBar clamps any value outside the
             // bar's range.
-            double perRunCounts        = (tickCount * 100.0 / (double)samplingDataRate);
+            double perRunCounts        = (tickCount * 100.0 / samplingDataRate);
  
             UpdateProgressBar((int)perRunCounts);
 
@@ -1452,7 +1452,7 @@ namespace QuataVan
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(this, ex.Message.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
@@ -1485,7 +1485,7 @@ namespace QuataVan
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, ex.Message.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 

@@ -224,8 +224,7 @@ namespace QuataVan
                         {
                             // Decoded reply layout is three header bytes and then the text; byte 2
                             // holds the text length.
-                            string tmpSubVol = Conversions.ByteArrayToString(binBytes, 3, binBytes[2]);
-                            _subVol = tmpSubVol.Trim(trimChars);
+                            _subVol = Conversions.ByteArrayToString(binBytes, 3, binBytes[2]).Trim(trimChars);
                         }
 
                     }
@@ -252,8 +251,7 @@ namespace QuataVan
                         byte[] binBytes;
                         if (SendCommand(CmdReadCompileDate, out response) && Conversions.AxToBin(response, out binBytes))
                         {
-                            string tmpCompileDate = Conversions.ByteArrayToString(binBytes, 3, binBytes[2]);
-                            _compileDate = tmpCompileDate.Trim(trimChars);
+                            _compileDate = Conversions.ByteArrayToString(binBytes, 3, binBytes[2]).Trim(trimChars);
                         }
 
                     }
