@@ -161,9 +161,9 @@ namespace QuataVan
 			maxTimeOut = 1000;
 			maxAttempts = 3;
 
-			// Replies are read into this 2048-byte buffer before they are copied to the caller's
-			// array.
-			inputBuffer = new byte[2048];
+			// Replies are read into this buffer, the size of the port's receive buffer, before
+			// they are copied to the caller's array.
+			inputBuffer = new byte[CommPort.MAXBUFFERSIZE];
 		}
 
 		public int maxTimeOut

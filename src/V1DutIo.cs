@@ -152,8 +152,8 @@ namespace QuataVan
             : base(commPort)
         {
             devIo = new TsunamiIo(commPort);
-            outBuf = new byte[2048];
-            inBuf = new byte[2048];
+            outBuf = new byte[CommPort.MAXBUFFERSIZE];
+            inBuf = new byte[CommPort.MAXBUFFERSIZE];
 
             hasCompileDate = true;
             hasSerialNumber = true;
@@ -324,7 +324,7 @@ namespace QuataVan
         private bool Peek(UInt16 address, UInt16 size, ref byte[] outBuf, Conversions.Endian endianness)
         {
             // A 7-byte frame: the count byte 0x04 covers the command byte, the 2 address bytes and
-            // the size byte. The 7 passed to the write must match this length.
+            // the size byte.
             byte[] PeekCommand = new byte[]
                                 {
                                     0xFF,
@@ -348,7 +348,7 @@ namespace QuataVan
                 PeekCommand[5] = tmp[1];
             }
 
-            bool result = devIo.TsunamiWriteThenRead(PeekCommand, 7, ref outBuf);
+            bool result = devIo.TsunamiWriteThenRead(PeekCommand, PeekCommand.Length, ref outBuf);
             if (!result)
             {
                 // Failures are reported through the status bar, so Program.mainForm must already
@@ -409,8 +409,8 @@ namespace QuataVan
         {
             bool result = false;
 
-            // 5 is the command's full length. The payload length is taken from reply byte 2.
-            if (result = devIo.TsunamiWriteThenRead(CmdReadSngptCalPpm, 5, ref outBuf))
+            // The payload length is taken from reply byte 2.
+            if (result = devIo.TsunamiWriteThenRead(CmdReadSngptCalPpm, CmdReadSngptCalPpm.Length, ref outBuf))
             {
                 ppm = Conversions.ByteArrayToUInt(outBuf, 3, outBuf[2], Conversions.Endian.Big);
             }
@@ -445,7 +445,7 @@ namespace QuataVan
         {
             bool result = false;
 
-            if (result = devIo.TsunamiWriteThenRead(CmdReadSpanCalPpm, 5, ref outBuf))
+            if (result = devIo.TsunamiWriteThenRead(CmdReadSpanCalPpm, CmdReadSpanCalPpm.Length, ref outBuf))
             {
                 ppm = Conversions.ByteArrayToUInt(outBuf, 3, outBuf[2], Conversions.Endian.Big);
             }
