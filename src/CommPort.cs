@@ -90,7 +90,7 @@ namespace QuataVan
             "The application tried to transmit a character, but the output buffer was full." 
         };
 
-        private Dictionary<SerialError, String> errDir;
+        private Dictionary<SerialError, String> serialErrorMessages;
 
         private int pollCount;
 
@@ -109,12 +109,12 @@ namespace QuataVan
 
             lastError.Append("Unknown error");
 
-            errDir = new Dictionary<SerialError, String>();
-            errDir.Add(SerialError.RXOver, errorStrings[0]);
-            errDir.Add(SerialError.Overrun, errorStrings[1]);
-            errDir.Add(SerialError.RXParity, errorStrings[2]);
-            errDir.Add(SerialError.Frame, errorStrings[3]);
-            errDir.Add(SerialError.TXFull, errorStrings[4]);
+            serialErrorMessages = new Dictionary<SerialError, String>();
+            serialErrorMessages.Add(SerialError.RXOver, errorStrings[0]);
+            serialErrorMessages.Add(SerialError.Overrun, errorStrings[1]);
+            serialErrorMessages.Add(SerialError.RXParity, errorStrings[2]);
+            serialErrorMessages.Add(SerialError.Frame, errorStrings[3]);
+            serialErrorMessages.Add(SerialError.TXFull, errorStrings[4]);
 
             commPort.DataReceived += new SerialDataReceivedEventHandler(DataReceived);
             commPort.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceived);
@@ -155,7 +155,7 @@ namespace QuataVan
             commPort.DiscardInBuffer();
             commPort.DiscardOutBuffer();
             // Throws if the event type is not one of the five mapped values.
-            LastError = errDir[e.EventType];
+            LastError = serialErrorMessages[e.EventType];
         }
 
         /// <summary>
